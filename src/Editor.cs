@@ -161,17 +161,20 @@ namespace Wkuwacz
 			// 
 			// Style1
 			// 
+			this.Style1.MappingName = "Words";
 			this.Style1.GridColumnStyles.Add(this.question);
 			this.Style1.GridColumnStyles.Add(this.answer);
 			// 
 			// question
 			// 
+			this.question.MappingName = "question";
 			this.question.HeaderText = resources.GetString("question.HeaderText");
 			this.question.NullText = resources.GetString("question.NullText");
 			this.question.Width = ((int)(resources.GetObject("question.Width")));
 			// 
 			// answer
 			// 
+			this.answer.MappingName = "answer";
 			this.answer.HeaderText = resources.GetString("answer.HeaderText");
 			this.answer.NullText = resources.GetString("answer.NullText");
 			this.answer.Width = ((int)(resources.GetObject("answer.Width")));
