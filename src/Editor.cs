@@ -474,9 +474,10 @@ namespace Wkuwacz
 				
 				wordWindow.txtQuestion.Text=(string)currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["question"];
 				wordWindow.txtAnswer.Text=(string)currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["answer"];
-				// The stored weight is not loaded. Confirming writes the typed weight, which is 1
-				// unless changed.
-				wordWindow.txtProbability.Text="1";
+				// The stored weight is shown; a row that has none yet, such as one that cross-fill
+				// added, shows 1.
+				DataRow row=currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex];
+				wordWindow.txtProbability.Text=row.IsNull("probability") ? "1" : row["probability"].ToString();
 
 
 				if(wordWindow.ShowDialog()==DialogResult.OK)

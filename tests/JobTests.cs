@@ -398,6 +398,18 @@ public class JobTests
 	}
 
 	[Fact]
+	public void EditsCurrentWordKeepingItsWeight()
+	{
+		using(Editor editor=editorWith("dog", "psy", 5f))
+		{
+			whenOpen(word => { ((EditSingleWord)word).txtAnswer.Text="pies"; click(word, "OK"); });
+			get<MenuItem>(editor, "menuEditCurrentWord").PerformClick();
+			Assert.Equal("pies", words(editor).Rows[0]["answer"]);
+			Assert.Equal(5f, words(editor).Rows[0]["probability"]);
+		}
+	}
+
+	[Fact]
 	public void WhatIsEditorShowsHelp()
 	{
 		using(Editor editor=new Editor())
