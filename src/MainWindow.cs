@@ -479,9 +479,11 @@ namespace Wkuwacz
 				tester.addAnswer(lblTestedWord.Text, Tester.AnswerType.Bad);
 				// Refresh forces the red colour to paint before the UI thread is blocked; without
 				// it the Sleep would run before any repaint and the colour change would never be
-				// seen.
+				// seen. DoEvents then hands the paint on to the display, which Mono otherwise
+				// does only after the Sleep.
 				lblTestedWord.ForeColor = lblAnswer.ForeColor=Color.Firebrick;
 				this.Refresh();
+				Application.DoEvents();
 				// This blocks the UI thread for 3.5 seconds, so the window ignores input while the
 				// bad answer is shown.
 				Thread.Sleep(3500);
@@ -495,6 +497,7 @@ namespace Wkuwacz
 				tester.addAnswer(lblTestedWord.Text, Tester.AnswerType.Average);
 				lblTestedWord.ForeColor = lblAnswer.ForeColor=Color.Sienna;
 				this.Refresh();
+				Application.DoEvents();
 				// An average rating holds the highlight for a shorter 1.5 seconds than a bad one.
 				Thread.Sleep(1500);
 				lblTestedWord.ForeColor = lblAnswer.ForeColor=Color.Black; // because text is black by default
