@@ -57,11 +57,17 @@ public class JobTests
 		click(dialog, button);
 	}
 
-	// The message a message box shows when control is clicked; the box is then closed.
+	// Hands the message of the next message box to said, and closes the box.
+	static void whenMessage(Action<string> said)
+	{
+		whenOpen(box => { said(get<string>(box, "msgbox_text")); click(box, "OK"); });
+	}
+
+	// The message a message box shows when control is clicked.
 	static string messageOf(Action clickControl)
 	{
 		string message=null;
-		whenOpen(box => { message=get<string>(box, "msgbox_text"); click(box, "OK"); });
+		whenMessage(text => message=text);
 		clickControl();
 		return message;
 	}
@@ -305,7 +311,7 @@ public class JobTests
 			string file=Path.GetTempFileName();
 			File.WriteAllText(file, "no set");
 			string message=null;
-			whenOpen(dialog => { whenOpen(box => { message=get<string>(box, "msgbox_text"); click(box, "OK"); }); pick(dialog, file, "Open"); });
+			whenOpen(dialog => { whenMessage(text => message=text); pick(dialog, file, "Open"); });
 			get<MenuItem>(editor, "menuOpenSet").PerformClick();
 			Assert.Equal("Can't read", message);
 		}
@@ -374,7 +380,7 @@ public class JobTests
 			whenOpen(word => {
 				((EditSingleWord)word).txtQuestion.Text="moon";
 				((EditSingleWord)word).txtProbability.Text="0.5";
-				whenOpen(box => { message=get<string>(box, "msgbox_text"); click(box, "OK"); });
+				whenMessage(text => message=text);
 				click(word, "OK");
 			});
 			get<MenuItem>(editor, "menuAddNewWord").PerformClick();
