@@ -256,7 +256,7 @@ namespace Wkuwacz
 			// An empty set is not written at all.
 			if(currentWordSet.Tables["Words"].Rows.Count<1)return;
 
-			foreach(DataRow row in currentWordSet.Tables["Words"].Rows)
+			foreach(DataRow row in currentWordSet.Tables["Words"].Select())
 			{
 				// Empty answers are saved as a visible placeholder so the file always holds an
 				// answer.
@@ -363,6 +363,8 @@ namespace Wkuwacz
 					int numberOfRows=currentWordSet.Tables["Words"].Rows.Count;
 					for(int i=0;i<numberOfRows;i++)							
 					{
+						// Deleted rows can't be read, and a row with no answer has nothing to reverse.
+						if(currentWordSet.Tables["Words"].Rows[i].RowState==DataRowState.Deleted || currentWordSet.Tables["Words"].Rows[i].IsNull("answer"))continue;
 					
 						// Find searches the table's primary key, so the schema must define one.
 						// The answer is then looked up as a question. With "dog"→"pies" and no
@@ -397,14 +399,16 @@ namespace Wkuwacz
 		{	
 			try
 			{
-				currentWordSet=new DataSet();
+				DataSet wordSet=new DataSet();
 				
 				//Read Schema - from file 
-				currentWordSet.ReadXmlSchema(MainWindow.programDirectory+"\\WordSet.xsd");
+				wordSet.ReadXmlSchema(MainWindow.programDirectory+"\\WordSet.xsd");
 
 				//Read actual data from the file
-				currentWordSet.ReadXml(fileName);
+				wordSet.ReadXml(fileName);
 				
+				// The open set is replaced only once the file has been read.
+				currentWordSet=wordSet;
 				dataGrid.DataSource=currentWordSet.Tables["Words"];
 			
 				btnCreateNewSet.Visible=false;
@@ -453,10 +457,10 @@ namespace Wkuwacz
 		{
 			if(currentWordSet==null)
 				MessageBox.Show("First open or create set !!!");
-			else if (currentWordSet.Tables["Words"].Rows.Count<=0)
+			else if (currentWordSet.Tables["Words"].DefaultView.Count<=dataGrid.CurrentRowIndex)
 				MessageBox.Show("First select a row !!!");
 			else
-				currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex].Delete();
+				currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex].Delete();
 		
 			
 		}
@@ -465,18 +469,18 @@ namespace Wkuwacz
 		{
 			if(currentWordSet==null)
 				MessageBox.Show("First open or create set !!!");
-			else if (currentWordSet.Tables["Words"].Rows.Count<=0)
+			else if (currentWordSet.Tables["Words"].DefaultView.Count<=dataGrid.CurrentRowIndex)
 				MessageBox.Show("First select a row !!!");
 			else
 			{
 				EditSingleWord wordWindow=new EditSingleWord();
 
 				
-				wordWindow.txtQuestion.Text=(string)currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["question"];
-				wordWindow.txtAnswer.Text=(string)currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["answer"];
+				wordWindow.txtQuestion.Text=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex]["question"].ToString();
+				wordWindow.txtAnswer.Text=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex]["answer"].ToString();
 				// The stored weight is shown; a row that has none yet, such as one that cross-fill
 				// added, shows 1.
-				DataRow row=currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex];
+				DataRow row=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex].Row;
 				wordWindow.txtProbability.Text=row.IsNull("probability") ? "1" : row["probability"].ToString();
 
 
@@ -484,9 +488,9 @@ namespace Wkuwacz
 				{
 					try
 					{
-						currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["question"]=wordWindow.txtQuestion.Text;
-						currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["answer"]=wordWindow.txtAnswer.Text;
-						currentWordSet.Tables["Words"].Rows[dataGrid.CurrentRowIndex]["probability"]=int.Parse(wordWindow.txtProbability.Text);
+						row["question"]=wordWindow.txtQuestion.Text;
+						row["answer"]=wordWindow.txtAnswer.Text;
+						row["probability"]=int.Parse(wordWindow.txtProbability.Text);
 
 					}
 					catch

@@ -433,7 +433,20 @@ namespace Wkuwacz
 				// The schema is loaded before the data so the XML is read into the tables and
 				// columns defined in WordSet.xsd.
 				wordsSet.ReadXmlSchema(MainWindow.programDirectory + @"\WordSet.xsd");
-				wordsSet.ReadXml(openNewSet.FileName);
+				try
+				{
+					wordsSet.ReadXml(openNewSet.FileName);
+					// XML that is not a word set reads as a set with no words, which has nothing
+					// to ask.
+					if(wordsSet.Tables["Words"].Rows.Count < 1)
+						throw new InvalidDataException();
+				}
+				catch
+				{
+					MessageBox.Show("Can't read");
+					openNewSet.Dispose();
+					return;
+				}
 
 				tester = new Tester(wordsSet);
 
@@ -448,9 +461,11 @@ namespace Wkuwacz
 				lblAnswer.Visible = false;
 				btnShowResult.Visible = true;
 				btnShowResult.Enabled = true;
+				btnGood.Visible = btnAverage.Visible = btnBad.Visible = false;
 
 				progressBar.Value = 0;
 			}
+			openNewSet.Dispose();
 		}
 
 		// Show answer and answer assessment  buttons 
@@ -526,6 +541,7 @@ namespace Wkuwacz
 		{
 			Editor editor = new Editor();
 			editor.ShowDialog();
+			editor.Dispose();
 		}
 
 		// Create new about class, which creates and manages about form
@@ -533,6 +549,7 @@ namespace Wkuwacz
 		{
 			About about = new About();
 			about.ShowDialog();
+			about.Dispose();
 		}
 		
 		// Create new help class, which creates and manages help form
@@ -540,6 +557,7 @@ namespace Wkuwacz
 		{
 			Help help = new Help();
 			help.ShowDialog();
+			help.Dispose();
 		}
 
 		// Set checked letters sizes and invert its boolean variables
@@ -602,6 +620,7 @@ namespace Wkuwacz
 			{
 				Editor editor = new Editor();
 				editor.ShowAndOpenFile(openedFileName);
+				editor.Dispose();
 			}
 		}
 
@@ -643,6 +662,7 @@ namespace Wkuwacz
 				// This is reached only when a file has been opened, so tester is not null here.
 				Statistics stat = new Statistics(tester);
 				stat.ShowDialog();
+				stat.Dispose();
 			}
 		}
 

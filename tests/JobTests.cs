@@ -128,6 +128,19 @@ public class JobTests
 			whenOpen(dialog => pick(dialog, "Animals.xml", "Open"));
 			get<MenuItem>(window, "menuOpenNewSet").PerformClick();
 			Assert.NotNull(sampleAnswer(get<Label>(window, "lblTestedWord").Text));
+
+			// A file that is not a word set is refused, and the open set stays.
+			string question=get<Label>(window, "lblTestedWord").Text;
+			foreach(string content in new string[] { "no set", "<list><item>x</item></list>" })
+			{
+				string file=Path.GetTempFileName();
+				File.WriteAllText(file, content);
+				string message=null;
+				whenOpen(dialog => { whenMessage(text => message=text); pick(dialog, file, "Open"); });
+				get<MenuItem>(window, "menuOpenNewSet").PerformClick();
+				Assert.Equal("Can't read", message);
+			}
+			Assert.Equal(question, get<Label>(window, "lblTestedWord").Text);
 		}
 	}
 
@@ -314,6 +327,7 @@ public class JobTests
 			whenOpen(dialog => { whenMessage(text => message=text); pick(dialog, file, "Open"); });
 			get<MenuItem>(editor, "menuOpenSet").PerformClick();
 			Assert.Equal("Can't read", message);
+			Assert.Same(words(editor), get<DataSet>(editor, "currentWordSet").Tables["Words"]);
 		}
 	}
 
@@ -350,12 +364,12 @@ public class JobTests
 	[Fact]
 	public void CrossFillAddsReversedPairs()
 	{
-		using(Editor editor=editorWith("pies", "hound", 1f, "dog", "pies", 1f))
+		using(Editor editor=editorWith("pies", "hound", 1f, "dog", "pies", 1f, "sun", null, 1f))
 		{
 			whenOpen(box => click(box, "Yes"));
 			get<MenuItem>(editor, "menuCrossFill").PerformClick();
 			DataTable table=words(editor);
-			Assert.Equal(3, table.Rows.Count);
+			Assert.Equal(4, table.Rows.Count);
 			Assert.Equal("hound\ndog", table.Rows.Find("pies")["answer"]);
 			Assert.Equal("pies", table.Rows.Find("hound")["answer"]);
 		}
@@ -395,23 +409,36 @@ public class JobTests
 		using(Editor editor=new Editor())
 			Assert.Equal("First open or create set !!!", messageOf(get<MenuItem>(editor, "menuDeleteCurrentWord").PerformClick));
 
+		// Sorted by the Question header, the first row of the grid is "cat".
 		using(Editor editor=editorWith("dog", "pies", 1f, "cat", "kot", 1f))
 		{
+			words(editor).DefaultView.Sort="question";
 			get<MenuItem>(editor, "menuDeleteCurrentWord").PerformClick();
 			Assert.Equal(1, words(editor).Rows.Count);
-			Assert.Equal("cat", words(editor).Rows[0]["question"]);
+			Assert.Equal("dog", words(editor).Rows[0]["question"]);
+
+			// On the grid's new-row line, deleting drops that line alone.
+			get<DataGrid>(editor, "dataGrid").CurrentRowIndex=1;
+			get<MenuItem>(editor, "menuDeleteCurrentWord").PerformClick();
+			Assert.Equal(1, words(editor).Rows.Count);
+		}
+		using(Editor editor=editorWith())
+		{
+			Assert.Equal("First select a row !!!", messageOf(get<MenuItem>(editor, "menuDeleteCurrentWord").PerformClick));
 		}
 	}
 
 	[Fact]
 	public void EditsCurrentWordKeepingItsWeight()
 	{
-		using(Editor editor=editorWith("dog", "psy", 5f))
+		// Sorted by the Question header, the first row of the grid is "bird", which has no answer.
+		using(Editor editor=editorWith("dog", "psy", 1f, "bird", null, 5f))
 		{
-			whenOpen(word => { ((EditSingleWord)word).txtAnswer.Text="pies"; click(word, "OK"); });
+			words(editor).DefaultView.Sort="question";
+			whenOpen(word => { ((EditSingleWord)word).txtAnswer.Text="ptak"; click(word, "OK"); });
 			get<MenuItem>(editor, "menuEditCurrentWord").PerformClick();
-			Assert.Equal("pies", words(editor).Rows[0]["answer"]);
-			Assert.Equal(5f, words(editor).Rows[0]["probability"]);
+			Assert.Equal("ptak", words(editor).Rows.Find("bird")["answer"]);
+			Assert.Equal(5f, words(editor).Rows.Find("bird")["probability"]);
 		}
 	}
 
