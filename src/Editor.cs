@@ -476,11 +476,11 @@ namespace Wkuwacz
 				EditSingleWord wordWindow=new EditSingleWord();
 
 				
-				wordWindow.txtQuestion.Text=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex]["question"].ToString();
-				wordWindow.txtAnswer.Text=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex]["answer"].ToString();
+				DataRow row=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex].Row;
+				wordWindow.txtQuestion.Text=row["question"].ToString();
+				wordWindow.txtAnswer.Text=row["answer"].ToString();
 				// The stored weight is shown; a row that has none yet, such as one that cross-fill
 				// added, shows 1.
-				DataRow row=currentWordSet.Tables["Words"].DefaultView[dataGrid.CurrentRowIndex].Row;
 				wordWindow.txtProbability.Text=row.IsNull("probability") ? "1" : row["probability"].ToString();
 
 
